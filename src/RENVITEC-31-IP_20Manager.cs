@@ -2316,7 +2316,7 @@ namespace ObtaVan
                 TreeNode newSelected = this.treeViewLocation.SelectedNode;
                 this.treeViewLocation.Nodes.Remove(newSelected);
 
-                if (cboLocation.FindStringExact(nodeTitle, 0) == -1)
+                if (cboLocation.FindStringExact(nodeTitle) == -1)
                 {
                     try
                     {

@@ -40,6 +40,7 @@ namespace ObtaVan
             this.UpdateDisplayToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator10 = new System.Windows.Forms.ToolStripSeparator();
             this.CheckIntervalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.EventThresholdToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.EmailSettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
@@ -57,6 +58,7 @@ namespace ObtaVan
             this.UpdateToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
             this.IntervalToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.ThresholdToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.EmailToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
@@ -238,6 +240,7 @@ namespace ObtaVan
             this.UpdateDisplayToolStripMenuItem,
             this.toolStripSeparator10,
             this.CheckIntervalToolStripMenuItem,
+            this.EventThresholdToolStripMenuItem,
             this.toolStripSeparator3,
             this.EmailSettingsToolStripMenuItem,
             this.toolStripSeparator5,
@@ -291,6 +294,14 @@ namespace ObtaVan
             this.CheckIntervalToolStripMenuItem.Size = new System.Drawing.Size(229, 22);
             this.CheckIntervalToolStripMenuItem.Text = "Connection Check Interval";
             this.CheckIntervalToolStripMenuItem.Click += new System.EventHandler(this.CheckIntervalToolStripMenuItem_Click);
+            // 
+            // EventThresholdToolStripMenuItem
+            // 
+            this.EventThresholdToolStripMenuItem.Image = global::ObtaVan.Properties.Resources.clock_32x32;
+            this.EventThresholdToolStripMenuItem.Name = "EventThresholdToolStripMenuItem";
+            this.EventThresholdToolStripMenuItem.Size = new System.Drawing.Size(229, 22);
+            this.EventThresholdToolStripMenuItem.Text = "Event Threshold";
+            this.EventThresholdToolStripMenuItem.Click += new System.EventHandler(this.EventThresholdToolStripMenuItem_Click);
             // 
             // toolStripSeparator3
             // 
@@ -369,6 +380,7 @@ namespace ObtaVan
             this.UpdateToolStripButton,
             this.toolStripSeparator7,
             this.IntervalToolStripButton,
+            this.ThresholdToolStripButton,
             this.toolStripSeparator1,
             this.EmailToolStripButton,
             this.toolStripSeparator2,
@@ -441,6 +453,16 @@ namespace ObtaVan
             this.IntervalToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.IntervalToolStripButton.Text = "Connection Check Interval";
             this.IntervalToolStripButton.Click += new System.EventHandler(this.IntervalToolStripButton_Click);
+            // 
+            // ThresholdToolStripButton
+            // 
+            this.ThresholdToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.ThresholdToolStripButton.Image = global::ObtaVan.Properties.Resources.clock_32x32;
+            this.ThresholdToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.ThresholdToolStripButton.Name = "ThresholdToolStripButton";
+            this.ThresholdToolStripButton.Size = new System.Drawing.Size(23, 22);
+            this.ThresholdToolStripButton.Text = "Event Threshold";
+            this.ThresholdToolStripButton.Click += new System.EventHandler(this.ThresholdToolStripButton_Click);
             // 
             // toolStripSeparator1
             // 
@@ -1277,6 +1299,7 @@ namespace ObtaVan
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
         private System.Windows.Forms.ToolStripButton DeleteToolStripButton;
         private System.Windows.Forms.ToolStripButton IntervalToolStripButton;
+        private System.Windows.Forms.ToolStripButton ThresholdToolStripButton;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.SplitContainer splitContainer1;
@@ -1323,6 +1346,7 @@ namespace ObtaVan
         private System.Windows.Forms.ToolStripMenuItem EmailSettingsToolStripMenuItem;
         private System.Windows.Forms.DataGridViewImageColumn dataGridViewImageColumn1;
         private System.Windows.Forms.ToolStripMenuItem CheckIntervalToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem EventThresholdToolStripMenuItem;
         public System.Windows.Forms.ToolStripButton ScheduleToolStripButton;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
