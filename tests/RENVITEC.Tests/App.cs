@@ -58,10 +58,11 @@ namespace RENVITEC.Tests
         }
 
         // A DeviceLocation row for an address where nothing answers
-        public static string Device(string room, string building)
+        public static string Device(string room, string building, string ip = "127.0.0.9", string query = "")
         {
             return "Insert into DeviceLocation (Mac_Address, IP_Address, Building, Room_Num, Model, Serial_Num, Baud_Rate, Parity, Mode, Lamp_Hours, Filter_Life) " +
-                "Values ('00-11-" + room + "', '127.0.0.9', '" + building + "', '" + room + "', 'X1', 'S" + room + "', '19200', 'None', 'Text', '', '')";
+                "Values ('00-11-" + room + "', '" + ip + "', '" + building + "', '" + room + "', 'X1', 'S" + room + "', '19200', 'None', 'Text', '" +
+                query.Replace("?", "LAMP") + "', '" + query.Replace("?", "FILTER") + "')";
         }
 
         public static System.Data.DataRowCollection Query(string sql)

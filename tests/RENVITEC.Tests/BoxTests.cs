@@ -1,0 +1,190 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using ObtaVan;
+using Res = ObtaVan.Properties.Resources;
+using Xunit;
+
+namespace RENVITEC.Tests
+{
+    // The jobs that talk to a box, against the box stand-in
+    public class BoxTests
+    {
+        // Lamp hours and filter life are asked for with "LAMP<CR>" and "FILTER<CR>"; X1 answers "LAMP=1234" CR
+        private const string Query = "?<CR>";
+        private const string Rule = "Insert into FormatDspString (Model, Mode, Header, Terminal, MSB) Values ('X1', 'Text', '=', char(13), 'MSB')";
+
+        private static void Shows(Bitmap expected, DataGridViewCell cell)
+        {
+            Assert.Equal(expected.GetPixel(0, 0), ((Bitmap)cell.Value).GetPixel(0, 0));
+        }
+
+        private static frmMain StartChecked()
+        {
+            frmMain main = App.Start();
+            App.Pump(1500);
+            return main;
+        }
+
+        [Fact]
+        public void StatusCheckShowsBoxDisplayAndSilentAddress()
+        {
+            using (Boxes boxes = new Boxes("127.0.0.2 127.0.0.3 --no-display"))
+                App.Run(() =>
+                {
+                    App.NewDatabase(App.Device("A1", "Main", "127.0.0.2"), App.Device("A2", "Main", "127.0.0.3"), App.Device("A3", "Main", "127.0.0.4"));
+                    using (frmMain main = StartChecked())
+                    {
+                        DataGridViewRowCollection rows = App.Get<DataGridView>(main, "dgvDevice").Rows;
+                        Shows(Res.Check_bg, rows[0].Cells[1]);
+                        Shows(Res.Check_bg, rows[0].Cells[2]);
+                        Shows(Res.Check, rows[1].Cells[1]);
+                        Shows(Res.Uncheck, rows[1].Cells[2]);
+                        Shows(Res.Dash, rows[1].Cells[3]);
+                        Shows(Res.Uncheck_bg, rows[2].Cells[1]);
+                        Shows(Res.Dash_bg, rows[2].Cells[2]);
+                        Assert.Empty(App.Messages);
+                    }
+                });
+        }
+
+        [Fact]
+        public void HeaderButtonsFillPowerLampHoursAndFilterLife()
+        {
+            using (Boxes boxes = new Boxes("--lamp 1234 --filter 567 127.0.0.2 127.0.0.3 --no-display"))
+                App.Run(() =>
+                {
+                    App.NewDatabase(App.Device("A1", "Main", "127.0.0.2", Query), App.Device("A2", "Main", "127.0.0.3", Query), Rule);
+                    using (frmMain main = StartChecked())
+                    {
+                        DataGridView grid = App.Get<DataGridView>(main, "dgvDevice");
+                        foreach (Button refresh in App.Get<Button[]>(main, "btnRefreshArray"))
+                            refresh.PerformClick();
+                        Shows(Res.Off_bg, grid.Rows[0].Cells[3]);
+                        Assert.Equal("1234", grid.Rows[0].Cells[4].Value);
+                        Assert.Equal("567", grid.Rows[0].Cells[5].Value);
+                        Shows(Res.Dash, grid.Rows[1].Cells[3]);
+                        Assert.Equal("----", grid.Rows[1].Cells[4].Value);
+                        Assert.Single(boxes.Lines("127.0.0.2: display query LAMP"));
+                    }
+                });
+        }
+
+        [Fact]
+        public void UpdateDisplayFillsTheSelectedRow()
+        {
+            using (Boxes boxes = new Boxes("--lamp 88 --filter 99 127.0.0.2"))
+                App.Run(() =>
+                {
+                    App.NewDatabase(App.Device("A1", "Main", "127.0.0.9"), App.Device("A2", "Main", "127.0.0.2", Query), Rule);
+                    using (frmMain main = StartChecked())
+                    {
+                        DataGridView grid = App.Get<DataGridView>(main, "dgvDevice");
+                        grid.CurrentCell = grid.Rows[1].Cells[0];
+                        App.Click(main, "UpdateDisplayToolStripMenuItem");
+                        Shows(Res.Check, grid.Rows[1].Cells[1]);
+                        Shows(Res.Check, grid.Rows[1].Cells[2]);
+                        Shows(Res.Off, grid.Rows[1].Cells[3]);
+                        Assert.Equal("88", grid.Rows[1].Cells[4].Value);
+                        Assert.Equal("99", grid.Rows[1].Cells[5].Value);
+                        Assert.Equal("----", grid.Rows[0].Cells[4].Value);
+                    }
+                });
+        }
+
+        [Fact]
+        public void ControlDisplaySwitchesPowerOnAndOff()
+        {
+            using (Boxes boxes = new Boxes("127.0.0.2"))
+                App.Run(() =>
+                {
+                    App.NewDatabase(App.Device("A1", "Main", "127.0.0.2"));
+                    using (frmMain main = StartChecked())
+                    {
+                        App.OnDialog<frmControl>(f =>
+                        {
+                            Button power = App.Get<Button>(f, "btnPower");
+                            Assert.Equal("Power: Off", power.Text);
+                            power.PerformClick();
+                            Assert.Equal("Power: On", power.Text);
+                            power.PerformClick();
+                            Assert.Equal("Power: Off", power.Text);
+                            Assert.Equal("Relay: Off", App.Get<Button>(f, "btnRelay").Text);
+                            App.Click(f, "btnOK");
+                        });
+                        App.Click(main, "ControlDisplayToolStripMenuItem");
+                        Assert.Single(boxes.Lines("power on"));
+                        Assert.Single(boxes.Lines("power off"));
+                    }
+                });
+        }
+
+        [Fact]
+        public void ControlDisplayIsDisabledWithoutDisplay()
+        {
+            using (Boxes boxes = new Boxes("127.0.0.2 --no-display"))
+                App.Run(() =>
+                {
+                    App.NewDatabase(App.Device("A1", "Main", "127.0.0.2"));
+                    using (frmMain main = StartChecked())
+                    {
+                        App.OnDialog<frmControl>(f =>
+                        {
+                            Assert.False(App.Get<Button>(f, "btnPower").Enabled);
+                            Assert.Equal("The display is not connected.", App.Get<Label>(f, "lblStatus").Text);
+                            App.Click(f, "btnOK");
+                        });
+                        App.Click(main, "ControlToolStripButton");
+                        Assert.Empty(boxes.Lines("controller"));
+                    }
+                });
+        }
+
+        [Fact]
+        public void DueEventRunsAndIsMarkedDoneThenPastOneIsCleared()
+        {
+            using (Boxes boxes = new Boxes("127.0.0.2"))
+                App.Run(() =>
+                {
+                    string now = DateTime.Now.ToShortTimeString(), past = DateTime.Now.AddMinutes(-10).ToShortTimeString();
+                    App.NewDatabase(App.Device("A1", "Main", "127.0.0.2"),
+                        "Insert into ScheduledEvents Values (1, 'Daily', '" + now + "', 'Power On', False)",
+                        "Insert into ScheduledEvents Values (1, 'Daily', '" + past + "', 'Relay On', True)");
+                    using (frmMain main = StartChecked())
+                    {
+                        typeof(frmMain).GetField("EmailCount", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, 29);
+                        App.Pump(1500);
+                        var events = App.Query("Select * from ScheduledEvents Order By Function");
+                        Assert.Equal(new object[] { "Power On", true, "Relay On", false },
+                            new[] { events[0]["Function"], events[0]["Task_Complete"], events[1]["Function"], events[1]["Task_Complete"] });
+                        Assert.Single(boxes.Lines("power on"));
+                        Assert.Empty(boxes.Lines("relay"));
+                    }
+                });
+        }
+
+        [Fact]
+        public void EditedAddressIsSentToTheBox()
+        {
+            using (Boxes boxes = new Boxes("127.0.0.2"))
+                App.Run(() =>
+                {
+                    App.NewDatabase(App.Device("A1", "Main", "127.0.0.2"));
+                    using (frmMain main = StartChecked())
+                    {
+                        App.OnDialog<frmAdd>(f =>
+                        {
+                            App.Get<TextBox>(f, "txtBoxIP").Text = "127.0.0.5";
+                            App.Click(f, "btnOK");
+                        });
+                        App.Click(main, "EditConfigToolStripMenuItem");
+                        Assert.Single(boxes.Lines("new IP address 127.0.0.5"));
+                        Assert.Equal("127.0.0.5", App.Query("Select * from DeviceLocation")[0]["IP_Address"]);
+                        App.Pump(2500);
+                        Shows(Res.Check_bg, App.Get<DataGridView>(main, "dgvDevice").Rows[0].Cells[1]);
+                    }
+                });
+        }
+    }
+}
