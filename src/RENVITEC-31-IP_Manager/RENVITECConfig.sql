@@ -6,9 +6,14 @@ CREATE TABLE ScheduledEvents (ID INTEGER, Event_Date TEXT, Event_Time TEXT, Func
     Task_Complete BOOLEAN NOT NULL DEFAULT FALSE);
 CREATE TABLE CheckInterval (Interval_Value INTEGER, Threshold_Value INTEGER);
 INSERT INTO CheckInterval (Interval_Value, Threshold_Value) VALUES (5, 5);
+-- Yes/no columns are never null, as in Access
 CREATE TABLE EmailSettings (From_Address TEXT, To_Address TEXT, Smtp_Server TEXT, Smtp_Port TEXT,
-    Account_Server TEXT, Password_Server TEXT, Authentic_Server BOOLEAN, Offline BOOLEAN,
-    Disconnected BOOLEAN, Power_On BOOLEAN, Power_Off BOOLEAN, Aux_On BOOLEAN, Aux_Off BOOLEAN,
-    Relay_On BOOLEAN, Relay_Off BOOLEAN, Source1_On BOOLEAN, Source1_Off BOOLEAN, Source2_On BOOLEAN,
-    Source2_Off BOOLEAN, Source3_On BOOLEAN, Source3_Off BOOLEAN);
+    Account_Server TEXT, Password_Server TEXT, Authentic_Server BOOLEAN NOT NULL DEFAULT FALSE,
+    Offline BOOLEAN NOT NULL DEFAULT FALSE, Disconnected BOOLEAN NOT NULL DEFAULT FALSE,
+    Power_On BOOLEAN NOT NULL DEFAULT FALSE, Power_Off BOOLEAN NOT NULL DEFAULT FALSE,
+    Aux_On BOOLEAN NOT NULL DEFAULT FALSE, Aux_Off BOOLEAN NOT NULL DEFAULT FALSE,
+    Relay_On BOOLEAN NOT NULL DEFAULT FALSE, Relay_Off BOOLEAN NOT NULL DEFAULT FALSE,
+    Source1_On BOOLEAN NOT NULL DEFAULT FALSE, Source1_Off BOOLEAN NOT NULL DEFAULT FALSE,
+    Source2_On BOOLEAN NOT NULL DEFAULT FALSE, Source2_Off BOOLEAN NOT NULL DEFAULT FALSE,
+    Source3_On BOOLEAN NOT NULL DEFAULT FALSE, Source3_Off BOOLEAN NOT NULL DEFAULT FALSE);
 CREATE TABLE FormatDspString (Model TEXT, Mode TEXT, Header TEXT, Terminal TEXT, MSB TEXT);

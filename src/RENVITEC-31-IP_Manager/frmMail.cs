@@ -182,11 +182,11 @@ namespace ObtaVan
             {
                 if (e.NewValue == CheckState.Checked)
                 {
-                    chklistBox[chkListNotification.SelectedIndex] = true;
+                    chklistBox[e.Index] = true;
                 }
                 else
                 {
-                    chklistBox[chkListNotification.SelectedIndex] = false;
+                    chklistBox[e.Index] = false;
                 }
             }
         }

@@ -30,13 +30,12 @@ namespace RENVITEC.Tests
             Exception error = null;
             Thread ui = new Thread(() =>
             {
-                System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer();
-                answerer.Interval = 50;
-                answerer.Tick += delegate { Answer(); };
-                answerer.Start();
+                // Two timers, so that a message box that a dialog's answer opens is still closed
+                System.Windows.Forms.Timer boxes = Every(50, CloseMessageBoxes), dialogs = Every(50, AnswerDialogs);
                 try { body(); }
                 catch (Exception e) { error = e; }
-                answerer.Dispose();
+                boxes.Dispose();
+                dialogs.Dispose();
             });
             ui.SetApartmentState(ApartmentState.STA);
             Messages.Clear();
@@ -110,21 +109,34 @@ namespace RENVITEC.Tests
             answers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => answer((T)f)));
         }
 
-        private static void Answer()
+        private static System.Windows.Forms.Timer Every(int milliseconds, Action tick)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = milliseconds;
+            timer.Tick += delegate { tick(); };
+            timer.Start();
+            return timer;
+        }
+
+        private static void CloseMessageBoxes()
         {
             foreach (Form form in new List<Form>(ToForms(Application.OpenForms)))
             {
-                if (!form.Visible)
-                    continue;
-                if (form.GetType().Name == "MessageBoxForm")
+                if (form.Visible && form.GetType().Name == "MessageBoxForm")
                 {
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
                     form.Close();
-                    return;
                 }
+            }
+        }
+
+        private static void AnswerDialogs()
+        {
+            foreach (Form form in new List<Form>(ToForms(Application.OpenForms)))
+            {
                 int i = answers.FindIndex(a => a.Key == form.GetType());
-                if (i >= 0)
+                if (form.Visible && i >= 0)
                 {
                     Action<Form> answer = answers[i].Value;
                     answers.RemoveAt(i);

@@ -30,7 +30,7 @@ namespace RENVITEC.Tests
         [Fact]
         public void StatusCheckShowsBoxDisplayAndSilentAddress()
         {
-            using (Boxes boxes = new Boxes("127.0.0.2 127.0.0.3 --no-display"))
+            using (Server boxes = Server.Boxes("127.0.0.2 127.0.0.3 --no-display"))
                 App.Run(() =>
                 {
                     App.NewDatabase(App.Device("A1", "Main", "127.0.0.2"), App.Device("A2", "Main", "127.0.0.3"), App.Device("A3", "Main", "127.0.0.4"));
@@ -52,7 +52,7 @@ namespace RENVITEC.Tests
         [Fact]
         public void HeaderButtonsFillPowerLampHoursAndFilterLife()
         {
-            using (Boxes boxes = new Boxes("--lamp 1234 --filter 567 127.0.0.2 127.0.0.3 --no-display"))
+            using (Server boxes = Server.Boxes("--lamp 1234 --filter 567 127.0.0.2 127.0.0.3 --no-display"))
                 App.Run(() =>
                 {
                     App.NewDatabase(App.Device("A1", "Main", "127.0.0.2", Query), App.Device("A2", "Main", "127.0.0.3", Query), Rule);
@@ -74,7 +74,7 @@ namespace RENVITEC.Tests
         [Fact]
         public void UpdateDisplayFillsTheSelectedRow()
         {
-            using (Boxes boxes = new Boxes("--lamp 88 --filter 99 127.0.0.2"))
+            using (Server boxes = Server.Boxes("--lamp 88 --filter 99 127.0.0.2"))
                 App.Run(() =>
                 {
                     App.NewDatabase(App.Device("A1", "Main", "127.0.0.9"), App.Device("A2", "Main", "127.0.0.2", Query), Rule);
@@ -96,7 +96,7 @@ namespace RENVITEC.Tests
         [Fact]
         public void ControlDisplaySwitchesPowerOnAndOff()
         {
-            using (Boxes boxes = new Boxes("127.0.0.2"))
+            using (Server boxes = Server.Boxes("127.0.0.2"))
                 App.Run(() =>
                 {
                     App.NewDatabase(App.Device("A1", "Main", "127.0.0.2"));
@@ -123,7 +123,7 @@ namespace RENVITEC.Tests
         [Fact]
         public void ControlDisplayIsDisabledWithoutDisplay()
         {
-            using (Boxes boxes = new Boxes("127.0.0.2 --no-display"))
+            using (Server boxes = Server.Boxes("127.0.0.2 --no-display"))
                 App.Run(() =>
                 {
                     App.NewDatabase(App.Device("A1", "Main", "127.0.0.2"));
@@ -144,7 +144,7 @@ namespace RENVITEC.Tests
         [Fact]
         public void DueEventRunsAndIsMarkedDoneThenPastOneIsCleared()
         {
-            using (Boxes boxes = new Boxes("127.0.0.2"))
+            using (Server boxes = Server.Boxes("127.0.0.2"))
                 App.Run(() =>
                 {
                     string now = DateTime.Now.ToShortTimeString(), past = DateTime.Now.AddMinutes(-10).ToShortTimeString();
@@ -167,7 +167,7 @@ namespace RENVITEC.Tests
         [Fact]
         public void EditedAddressIsSentToTheBox()
         {
-            using (Boxes boxes = new Boxes("127.0.0.2"))
+            using (Server boxes = Server.Boxes("127.0.0.2"))
                 App.Run(() =>
                 {
                     App.NewDatabase(App.Device("A1", "Main", "127.0.0.2"));
