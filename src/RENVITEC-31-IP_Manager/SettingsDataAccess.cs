@@ -21,6 +21,12 @@ namespace ObtaVan
             Conn.Open();
         }
 
+        //Double single quotes so the text stays inside its SQL literal
+        public static string SqlText(string text)
+        {
+            return text == null ? "" : text.Replace("'", "''");
+        }
+
         //Close the Connection
         private void CloseConn()
         {

@@ -47,12 +47,6 @@ namespace ObtaVan
             InitializeComponent();
         }
 
-        //Double single quotes so the text stays inside its SQL literal
-        private static string SqlText(string text)
-        {
-            return text == null ? "" : text.Replace("'", "''");
-        }
-
         private void frmAdd_Load(object sender, EventArgs e)
         {
             Global.NewDeviceFlag = false;
@@ -110,10 +104,10 @@ namespace ObtaVan
             if (AddDeviceFlag)
             {
                 szQuery = "Insert into DeviceLocation (Mac_Address, IP_Address, Building, Room_Num, Model, Serial_Num, Baud_Rate, Parity, Mode, Lamp_Hours, Filter_Life) Values ('" +
-                    SqlText(txtBoxMAC.Text) + "', '" + SqlText(txtBoxIP.Text) + "', '" + SqlText(txtBoxBuilding.Text) + "', '" +
-                    SqlText(txtBoxRoom.Text) + "', '" + SqlText(txtBoxModel.Text) + "', '" + SqlText(txtBoxSerial.Text) + "', '" +
-                    SqlText(cboBaud.Text) + "', '" + SqlText(cboParity.Text) + "', '" + SqlText(cboMode.Text) + "', '" +
-                    SqlText(txtBoxLampHours.Text) + "', '" + SqlText(txtBoxFilterLife.Text) + "')";
+                    SettingsDataAccess.SqlText(txtBoxMAC.Text) + "', '" + SettingsDataAccess.SqlText(txtBoxIP.Text) + "', '" + SettingsDataAccess.SqlText(txtBoxBuilding.Text) + "', '" +
+                    SettingsDataAccess.SqlText(txtBoxRoom.Text) + "', '" + SettingsDataAccess.SqlText(txtBoxModel.Text) + "', '" + SettingsDataAccess.SqlText(txtBoxSerial.Text) + "', '" +
+                    SettingsDataAccess.SqlText(cboBaud.Text) + "', '" + SettingsDataAccess.SqlText(cboParity.Text) + "', '" + SettingsDataAccess.SqlText(cboMode.Text) + "', '" +
+                    SettingsDataAccess.SqlText(txtBoxLampHours.Text) + "', '" + SettingsDataAccess.SqlText(txtBoxFilterLife.Text) + "')";
                 renvitecAdd.Insert(szQuery);
                 Global.NewDeviceFlag = !Global.DbFileErrorFlag;
             }
@@ -123,17 +117,17 @@ namespace ObtaVan
                 if (oldIPAddress != "" && txtBoxIP.Text != oldIPAddress)
                     RENVITEC31Add.UpdateRENVITEC31IP(oldIPAddress, txtBoxIP.Text);
 
-                szQuery = "Update DeviceLocation Set Mac_Address = '" + SqlText(txtBoxMAC.Text) +
-                    "', IP_Address = '" + SqlText(txtBoxIP.Text) +
-                    "', Building = '" + SqlText(txtBoxBuilding.Text) +
-                    "', Room_Num = '" + SqlText(txtBoxRoom.Text) +
-                    "', Model = '" + SqlText(txtBoxModel.Text) +
-                    "', Serial_Num = '" + SqlText(txtBoxSerial.Text) +
-                    "', Baud_Rate = '" + SqlText(cboBaud.Text) +
-                    "', Parity = '" + SqlText(cboParity.Text) +
-                    "', Mode = '" + SqlText(cboMode.Text) +
-                    "', Lamp_Hours = '" + SqlText(txtBoxLampHours.Text) +
-                    "', Filter_Life = '" + SqlText(txtBoxFilterLife.Text) +
+                szQuery = "Update DeviceLocation Set Mac_Address = '" + SettingsDataAccess.SqlText(txtBoxMAC.Text) +
+                    "', IP_Address = '" + SettingsDataAccess.SqlText(txtBoxIP.Text) +
+                    "', Building = '" + SettingsDataAccess.SqlText(txtBoxBuilding.Text) +
+                    "', Room_Num = '" + SettingsDataAccess.SqlText(txtBoxRoom.Text) +
+                    "', Model = '" + SettingsDataAccess.SqlText(txtBoxModel.Text) +
+                    "', Serial_Num = '" + SettingsDataAccess.SqlText(txtBoxSerial.Text) +
+                    "', Baud_Rate = '" + SettingsDataAccess.SqlText(cboBaud.Text) +
+                    "', Parity = '" + SettingsDataAccess.SqlText(cboParity.Text) +
+                    "', Mode = '" + SettingsDataAccess.SqlText(cboMode.Text) +
+                    "', Lamp_Hours = '" + SettingsDataAccess.SqlText(txtBoxLampHours.Text) +
+                    "', Filter_Life = '" + SettingsDataAccess.SqlText(txtBoxFilterLife.Text) +
                     "' Where ID = " + DeviceID;
                 renvitecAdd.Update(szQuery);
             }

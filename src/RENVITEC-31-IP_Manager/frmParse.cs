@@ -28,12 +28,6 @@ namespace ObtaVan
             InitializeComponent();
         }
 
-        //Double single quotes so the text stays inside its SQL literal
-        private static string SqlText(string text)
-        {
-            return text == null ? "" : text.Replace("'", "''");
-        }
-
         //List the models of the devices
         private void frmParse_Load(object sender, EventArgs e)
         {
@@ -59,7 +53,7 @@ namespace ObtaVan
             txtBoxHeader.Text = "";
             txtBoxTerminal.Text = "";
             cboMSB.SelectedItem = "MSB";
-            DataSet dsFormat = renvitecParse.Select("Select * from FormatDspString Where Model = '" + SqlText(cboModel.Text) + "'", "FormatDspString");
+            DataSet dsFormat = renvitecParse.Select("Select * from FormatDspString Where Model = '" + SettingsDataAccess.SqlText(cboModel.Text) + "'", "FormatDspString");
             foreach (DataRow dRow in dsFormat.Tables[0].Rows)
             {
                 cboMode.SelectedItem = dRow["Mode"].ToString();
@@ -74,15 +68,15 @@ namespace ObtaVan
         {
             if (cboModel.Text == "")
                 return;
-            string szModel = SqlText(cboModel.Text);
+            string szModel = SettingsDataAccess.SqlText(cboModel.Text);
             if (renvitecParse.RecordCount("Select Count(*) from FormatDspString Where Model = '" + szModel + "'") > 0)
-                renvitecParse.Update("Update FormatDspString Set Mode = '" + SqlText(cboMode.Text) +
-                    "', Header = '" + SqlText(txtBoxHeader.Text) + "', Terminal = '" + SqlText(txtBoxTerminal.Text) +
-                    "', MSB = '" + SqlText(cboMSB.Text) + "' Where Model = '" + szModel + "'");
+                renvitecParse.Update("Update FormatDspString Set Mode = '" + SettingsDataAccess.SqlText(cboMode.Text) +
+                    "', Header = '" + SettingsDataAccess.SqlText(txtBoxHeader.Text) + "', Terminal = '" + SettingsDataAccess.SqlText(txtBoxTerminal.Text) +
+                    "', MSB = '" + SettingsDataAccess.SqlText(cboMSB.Text) + "' Where Model = '" + szModel + "'");
             else
                 renvitecParse.Insert("Insert into FormatDspString (Model, Mode, Header, Terminal, MSB) Values ('" + szModel +
-                    "', '" + SqlText(cboMode.Text) + "', '" + SqlText(txtBoxHeader.Text) + "', '" +
-                    SqlText(txtBoxTerminal.Text) + "', '" + SqlText(cboMSB.Text) + "')");
+                    "', '" + SettingsDataAccess.SqlText(cboMode.Text) + "', '" + SettingsDataAccess.SqlText(txtBoxHeader.Text) + "', '" +
+                    SettingsDataAccess.SqlText(txtBoxTerminal.Text) + "', '" + SettingsDataAccess.SqlText(cboMSB.Text) + "')");
         }
 
         protected override void Dispose(bool disposing)

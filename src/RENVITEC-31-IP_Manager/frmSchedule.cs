@@ -33,12 +33,6 @@ namespace ObtaVan
             InitializeComponent();
         }
 
-        //Double single quotes so the text stays inside its SQL literal
-        private static string SqlText(string text)
-        {
-            return text == null ? "" : text.Replace("'", "''");
-        }
-
         private void frmSchedule_Load(object sender, EventArgs e)
         {
             cboDay.SelectedIndex = 0;
@@ -73,8 +67,8 @@ namespace ObtaVan
         {
             string szDay = cboDay.Text == "Date" ? dtpDate.Value.ToShortDateString() : cboDay.Text;
             renvitecSchedule.Insert("Insert into ScheduledEvents (ID, Event_Date, Event_Time, Function, Task_Complete) Values (" +
-                ScheduleID + ", '" + SqlText(szDay) + "', '" + SqlText(dtpTime.Value.ToShortTimeString()) + "', '" +
-                SqlText(cboFunction.Text) + "', " + false + ")");
+                ScheduleID + ", '" + SettingsDataAccess.SqlText(szDay) + "', '" + SettingsDataAccess.SqlText(dtpTime.Value.ToShortTimeString()) + "', '" +
+                SettingsDataAccess.SqlText(cboFunction.Text) + "', " + false + ")");
             ListEvents();
         }
 
@@ -84,9 +78,9 @@ namespace ObtaVan
                 return;
             DataGridViewCellCollection cells = dgvEvents.CurrentRow.Cells;
             renvitecSchedule.Delete("Delete * from ScheduledEvents Where ID = " + ScheduleID +
-                " And Event_Date = '" + SqlText(cells[0].Value.ToString()) +
-                "' And Event_Time = '" + SqlText(cells[1].Value.ToString()) +
-                "' And Function = '" + SqlText(cells[2].Value.ToString()) + "'");
+                " And Event_Date = '" + SettingsDataAccess.SqlText(cells[0].Value.ToString()) +
+                "' And Event_Time = '" + SettingsDataAccess.SqlText(cells[1].Value.ToString()) +
+                "' And Function = '" + SettingsDataAccess.SqlText(cells[2].Value.ToString()) + "'");
             ListEvents();
         }
 

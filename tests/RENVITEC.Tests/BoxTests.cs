@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using ObtaVan;
 using Res = ObtaVan.Properties.Resources;
@@ -153,7 +152,7 @@ namespace RENVITEC.Tests
                         "Insert into ScheduledEvents Values (1, 'Daily', '" + past + "', 'Relay On', True)");
                     using (frmMain main = StartChecked())
                     {
-                        typeof(frmMain).GetField("EmailCount", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, 29);
+                        App.Set(main, "EmailCount", 29);
                         App.Pump(1500);
                         var events = App.Query("Select * from ScheduledEvents Order By Function");
                         Assert.Equal(new object[] { "Power On", true, "Relay On", false },

@@ -97,11 +97,11 @@ namespace RENVITEC.Tests
                 using (frmMain main = App.Start())
                 {
                     TreeView tree = App.Get<TreeView>(main, "treeViewLocation");
-                    tree.SelectedNode = Find(tree, "R1");
+                    tree.SelectedNode = Find(tree.Nodes, "R1");
                     App.Click(main, "deleteToolStripMenuItem");
                     Assert.Equal(3, App.Query("Select * from DeviceLocation").Count);
 
-                    tree.SelectedNode = Find(tree, "Lab");
+                    tree.SelectedNode = Find(tree.Nodes, "Lab");
                     App.Click(main, "DeleteToolStripButton");
                     var left = App.Query("Select * from DeviceLocation Order By Room_Num");
                     Assert.Equal(new object[] { "G1", "R2" }, new[] { left[0]["Room_Num"], left[1]["Room_Num"] });
@@ -113,18 +113,13 @@ namespace RENVITEC.Tests
             });
         }
 
-        private static TreeNode Find(TreeView tree, string text)
-        {
-            return FindIn(tree.Nodes, text);
-        }
-
-        private static TreeNode FindIn(TreeNodeCollection nodes, string text)
+        private static TreeNode Find(TreeNodeCollection nodes, string text)
         {
             foreach (TreeNode node in nodes)
             {
                 if (node.Text == text)
                     return node;
-                TreeNode found = FindIn(node.Nodes, text);
+                TreeNode found = Find(node.Nodes, text);
                 if (found != null)
                     return found;
             }

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using ObtaVan;
 using Xunit;
@@ -77,7 +76,7 @@ namespace RENVITEC.Tests
                     using (frmMain main = App.Start())
                     {
                         Assert.Empty(mail.Lines("Subject:"));
-                        typeof(frmMain).GetField("IntervalCount", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, 5);
+                        App.Set(main, "IntervalCount", 5);
                         App.Pump(1500);
                         Assert.Single(mail.Lines("Subject: RENVITEC-31-IP Manager Notification - Connection Status"));
                         Assert.Single(mail.Lines("A device '127.0.0.4' at A3, Main found offline on "));
@@ -96,7 +95,7 @@ namespace RENVITEC.Tests
                         "Insert into ScheduledEvents Values (1, 'Daily', '" + DateTime.Now.ToShortTimeString() + "', 'Power On', False)");
                     using (frmMain main = App.Start())
                     {
-                        typeof(frmMain).GetField("EmailCount", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, 29);
+                        App.Set(main, "EmailCount", 29);
                         App.Pump(1500);
                         Assert.Single(mail.Lines("Subject: RENVITEC-31-IP Manager Notification - Scheduled Events"));
                         Assert.Single(mail.Lines("Task 'Power On' has completed at A1, Main on "));
