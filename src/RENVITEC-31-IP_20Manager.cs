@@ -425,6 +425,7 @@ namespace ObtaVan
                         }
                     }
                 }
+                totalRowDevice = totalRowConfig;
                 if (totalRowConfig > 0)
                 {
                     DeviceRowConnected = new int[totalRowConfig];

@@ -95,7 +95,6 @@ namespace ObtaVan
         {
             if (!RENVITEC31Add.IsValidIP(txtBoxIP.Text))
             {
-                this.DialogResult = DialogResult.None;
                 txtBoxIP.Focus();
                 return;
             }
@@ -131,6 +130,7 @@ namespace ObtaVan
                     "' Where ID = " + DeviceID;
                 renvitecAdd.Update(szQuery);
             }
+            this.DialogResult = DialogResult.OK;
         }
 
         protected override void Dispose(bool disposing)
@@ -354,7 +354,6 @@ namespace ObtaVan
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(194, 350);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);

@@ -33,6 +33,8 @@ namespace RENVITEC.Tests
                         new[] { row["Mac_Address"], row["IP_Address"], row["Building"], row["Room_Num"], row["Model"], row["Baud_Rate"], row["Parity"], row["Mode"] });
                     Assert.Equal("North", App.Get<TreeView>(main, "treeViewLocation").Nodes[0].Nodes[0].Text);
                     Assert.Contains("Room 7", App.Get<ComboBox>(main, "cboLocation").Items.Cast<object>());
+                    App.Get<TabControl>(main, "tabCtrlRENVITEC").SelectedTab = App.Get<TabPage>(main, "tabStatus");
+                    Assert.Equal("Room 7", App.Get<DataGridView>(main, "dgvDevice").Rows[0].Cells[0].Value);
                 }
             });
         }
@@ -47,16 +49,24 @@ namespace RENVITEC.Tests
                 {
                     add.AddDeviceFlag = true;
                     add.MACAddress = "00-AA";
-                    add.IPAddress = "not an address";
+                    add.IPAddress = "127.0.0.300";
                     add.Room = "Room 7";
+                    bool stayedOpen = false;
                     App.OnDialog<frmAdd>(f =>
                     {
+                        App.Get<TextBox>(f, "txtBoxModel").Text = "X1";
                         App.Click(f, "btnOK");
-                        Assert.True(f.Visible);
-                        App.Get<TextBox>(f, "txtBoxIP").Text = "127.0.0.9";
-                        App.Click(f, "btnOK");
+                        // Answered on a later tick, once the modal loop has processed the click
+                        App.OnDialog<frmAdd>(open =>
+                        {
+                            stayedOpen = true;
+                            Assert.Equal("X1", App.Get<TextBox>(open, "txtBoxModel").Text);
+                            App.Get<TextBox>(open, "txtBoxIP").Text = "127.0.0.9";
+                            App.Click(open, "btnOK");
+                        });
                     });
                     Assert.Equal(DialogResult.OK, add.ShowDialog());
+                    Assert.True(stayedOpen);
                     Assert.True(Global.NewDeviceFlag);
                     Assert.Equal(1, App.Query("Select * from DeviceLocation").Count);
                 }
