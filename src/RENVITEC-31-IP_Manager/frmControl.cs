@@ -47,7 +47,7 @@ namespace ObtaVan
                     MessageBox.Show("Error reading the selected device", "DataBase File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if (!ControlConnected || szIPAddress == "")
+            if (!ControlConnected)
             {
                 lblStatus.Text = "The display is not connected.";
                 foreach (Control ctrl in this.Controls)

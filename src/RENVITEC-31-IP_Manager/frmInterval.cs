@@ -37,7 +37,7 @@ namespace ObtaVan
             {
                 DataSet dsInterval = renvitecInterval.Select("Select * from CheckInterval", "CheckInterval");
                 foreach (DataRow dRow in dsInterval.Tables[0].Rows)
-                    numMinutes.Value = Math.Max(numMinutes.Minimum, Math.Min(numMinutes.Maximum, Convert.ToDecimal(dRow[ColumnName])));
+                    numMinutes.Value = Convert.ToDecimal(dRow[ColumnName]);
             }
             catch (Exception)
             {

@@ -182,11 +182,11 @@ namespace ObtaVan
             {
                 if (e.NewValue == CheckState.Checked)
                 {
-                    chklistBox[e.Index] = true;
+                    chklistBox[chkListNotification.SelectedIndex] = true;
                 }
                 else
                 {
-                    chklistBox[e.Index] = false;
+                    chklistBox[chkListNotification.SelectedIndex] = false;
                 }
             }
         }

@@ -53,13 +53,21 @@ namespace ObtaVan
             txtBoxHeader.Text = "";
             txtBoxTerminal.Text = "";
             cboMSB.SelectedItem = "MSB";
-            DataSet dsFormat = renvitecParse.Select("Select * from FormatDspString Where Model = '" + SettingsDataAccess.SqlText(cboModel.Text) + "'", "FormatDspString");
-            foreach (DataRow dRow in dsFormat.Tables[0].Rows)
+            try
             {
-                cboMode.SelectedItem = dRow["Mode"].ToString();
-                txtBoxHeader.Text = dRow["Header"].ToString();
-                txtBoxTerminal.Text = dRow["Terminal"].ToString();
-                cboMSB.SelectedItem = dRow["MSB"].ToString();
+                DataSet dsFormat = renvitecParse.Select("Select * from FormatDspString Where Model = '" + SettingsDataAccess.SqlText(cboModel.Text) + "'", "FormatDspString");
+                foreach (DataRow dRow in dsFormat.Tables[0].Rows)
+                {
+                    cboMode.SelectedItem = dRow["Mode"].ToString();
+                    txtBoxHeader.Text = dRow["Header"].ToString();
+                    txtBoxTerminal.Text = dRow["Terminal"].ToString();
+                    cboMSB.SelectedItem = dRow["MSB"].ToString();
+                }
+            }
+            catch (Exception)
+            {
+                if (!Global.DbFileErrorFlag)
+                    MessageBox.Show("Error reading the model's format", "DataBase File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

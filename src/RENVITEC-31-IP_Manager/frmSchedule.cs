@@ -43,23 +43,31 @@ namespace ObtaVan
                 DataSet dsDevice = renvitecSchedule.Select("Select Building, Room_Num from DeviceLocation Where ID = " + ScheduleID, "DeviceLocation");
                 foreach (DataRow dRow in dsDevice.Tables[0].Rows)
                     lblDevice.Text = dRow["Room_Num"].ToString() + ", " + dRow["Building"].ToString();
-                ListEvents();
             }
             catch (Exception)
             {
                 if (!Global.DbFileErrorFlag)
-                    MessageBox.Show("Error reading selected room's scheduled events", "DataBase File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Error reading the selected device", "DataBase File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            ListEvents();
         }
 
         //Fill the grid with the device's scheduled events
         private void ListEvents()
         {
             dgvEvents.Rows.Clear();
-            DataSet dsEvents = renvitecSchedule.Select("Select * from ScheduledEvents Where ID = " + ScheduleID, "ScheduledEvents");
-            foreach (DataRow dRow in dsEvents.Tables[0].Rows)
-                dgvEvents.Rows.Add(dRow["Event_Date"].ToString(), dRow["Event_Time"].ToString(),
-                    dRow["Function"].ToString(), Convert.ToBoolean(dRow["Task_Complete"]));
+            try
+            {
+                DataSet dsEvents = renvitecSchedule.Select("Select * from ScheduledEvents Where ID = " + ScheduleID, "ScheduledEvents");
+                foreach (DataRow dRow in dsEvents.Tables[0].Rows)
+                    dgvEvents.Rows.Add(dRow["Event_Date"].ToString(), dRow["Event_Time"].ToString(),
+                        dRow["Function"].ToString(), Convert.ToBoolean(dRow["Task_Complete"]));
+            }
+            catch (Exception)
+            {
+                if (!Global.DbFileErrorFlag)
+                    MessageBox.Show("Error reading selected room's scheduled events", "DataBase File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         //Add an event: a day name, Daily, Weekday, Weekend, or the picked date

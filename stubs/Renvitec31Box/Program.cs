@@ -1,6 +1,6 @@
 // Stand-in for RENVITEC-31-IP boxes and the displays behind them, for RENVITEC-31-IP Manager to talk to
 // where there is no such box. Each loopback address given (127.0.0.2 and up) is one box with its own state:
-//   UDP 65535  answers any datagram (the program's ping);
+//   UDP 65535  echoes any datagram (the program's ping);
 //   TCP 23     takes STX <command> CR and answers STX <letter> <value> CR to all but O and E, which close;
 //   TCP 1001   goes to the display (RS-232A, after PS00) or to the box's controller (RS-232B, after PS01).
 // Usage: mono Renvitec31Box.exe [--lamp HOURS] [--filter HOURS] ADDRESS [--no-display] [ADDRESS [--no-display] ...]
@@ -36,9 +36,9 @@ namespace Renvitec31Box
                 EndPoint from = new IPEndPoint(IPAddress.Any, 0);
                 while (true)
                 {
-                    udp.ReceiveFrom(buffer, ref from);
+                    int count = udp.ReceiveFrom(buffer, ref from);
                     Say("ping from " + from);
-                    udp.SendTo(Encoding.ASCII.GetBytes("RENVITEC-31-IP"), from);
+                    udp.SendTo(buffer, count, SocketFlags.None, from);
                 }
             });
             Listen(23, Telnet);

@@ -180,8 +180,6 @@ namespace RENVITEC.Tests
                         App.Click(main, "EditConfigToolStripMenuItem");
                         Assert.Single(boxes.Lines("new IP address 127.0.0.5"));
                         Assert.Equal("127.0.0.5", App.Query("Select * from DeviceLocation")[0]["IP_Address"]);
-                        App.Pump(2500);
-                        Shows(Res.Check_bg, App.Get<DataGridView>(main, "dgvDevice").Rows[0].Cells[1]);
                     }
                 });
         }

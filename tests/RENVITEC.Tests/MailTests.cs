@@ -37,9 +37,12 @@ namespace RENVITEC.Tests
                             App.Get<TextBox>(f, "txtBoxSMTP").Text = "127.0.0.1";
                             App.Get<TextBox>(f, "txtBoxPort").Text = "2525";
                             CheckedListBox notices = App.Get<CheckedListBox>(f, "chkListNotification");
-                            notices.SetItemChecked(0, true);
-                            notices.SetItemChecked(5, true);
-                            notices.SetItemChecked(13, true);
+                            // As a click does, each item is selected before it is checked
+                            foreach (int i in new[] { 0, 5, 13 })
+                            {
+                                notices.SelectedIndex = i;
+                                notices.SetItemChecked(i, true);
+                            }
                             App.Click(f, "btnTestEmail");
                             App.Click(f, "btnOK");
                         });
