@@ -914,6 +914,7 @@ namespace ObtaVan
                         MessageBox.Show("Error updating device table", "Device Update Error",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+                    UpdateBusyFlag = false;
                 }
             }
             panelStatusBusy.Visible = false;
@@ -936,13 +937,13 @@ namespace ObtaVan
             {
                 UpdateBusyFlag = true;
                 treeViewLocation.UseWaitCursor = true;
-                dgvDevice.FirstDisplayedScrollingRowIndex = j;
                 panelStatusBusy.Visible = true;
                 lblMessage.Text = "Updating connection status again ...";
                 Application.DoEvents();
 
                 if (totalRowDevice > 0)
                 {
+                    dgvDevice.FirstDisplayedScrollingRowIndex = j;
                     ConnectEmailMsg = new string[totalRowDevice];
                     strCmd = "Select ID, IP_Address, Building, Room_Num from DeviceLocation Order By Room_Num";
                     myDataSet = Main.Select(strCmd, "DeviceLocation");
@@ -1076,6 +1077,8 @@ namespace ObtaVan
                     MessageBox.Show("Error updating device table", "Device Update Error",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                IntervalCount = 0;
+                UpdateBusyFlag = false;
             }
             panelStatusBusy.Visible = false;
             treeViewLocation.UseWaitCursor = false;
@@ -1354,7 +1357,12 @@ namespace ObtaVan
                 int i, j;
                 int k = 0;
                 dgvDevice.FirstDisplayedScrollingRowIndex = k;
-                string strCmd = "Select * from DeviceLocation Order By Room_Num";
+                string strCmd;
+                if (currentBuildingNode == "All Buildings")
+                    strCmd = "Select * from DeviceLocation Order By Room_Num";
+                else
+                    strCmd = "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) +
+                    "' Order By Room_Num";
                 myDataSet = Main.Select(strCmd, "DeviceLocation");
 
                 j = 0; i = 0;
@@ -1443,7 +1451,11 @@ namespace ObtaVan
                 DataSet myDataSet;
                 int i = 0;
                 dgvDevice.FirstDisplayedScrollingRowIndex = i;
-                strCmd = "Select * from DeviceLocation Order By Room_Num";
+                if (currentBuildingNode == "All Buildings")
+                    strCmd = "Select * from DeviceLocation Order By Room_Num";
+                else
+                    strCmd = "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) +
+                    "' Order By Room_Num";
                 myDataSet = Main.Select(strCmd, "DeviceLocation");
 
                 j = 0;
@@ -1527,7 +1539,11 @@ namespace ObtaVan
                 DataSet myDataSet;
                 int i = 0;
                 dgvDevice.FirstDisplayedScrollingRowIndex = i;
-                strCmd = "Select * from DeviceLocation Order By Room_Num";
+                if (currentBuildingNode == "All Buildings")
+                    strCmd = "Select * from DeviceLocation Order By Room_Num";
+                else
+                    strCmd = "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) +
+                    "' Order By Room_Num";
                 myDataSet = Main.Select(strCmd, "DeviceLocation");
 
                 j = 0;
@@ -1834,18 +1850,16 @@ namespace ObtaVan
             int gr, lt;
             DateTime schedTime = System.DateTime.Parse(event_time);
             TimeSpan initSpan = new System.TimeSpan(0, minThreshold, 0);
-            schedTime = schedTime + initSpan;
-            string endTime = schedTime.ToShortTimeString();
+            DateTime endTime = schedTime + initSpan;
 
             DateTime dt = System.DateTime.Now;
             string shortDate = dt.ToShortDateString();
-            string shortTime = dt.ToShortTimeString();
             string dayOfWeek = dt.DayOfWeek.ToString();
 
             if (event_date == "Daily")
             {
-                gr = shortTime.CompareTo(event_time);
-                lt = shortTime.CompareTo(endTime);
+                gr = dt.CompareTo(schedTime);
+                lt = dt.CompareTo(endTime);
                 if (gr >=0 && lt < 0)
                     return true;
                 else
@@ -1856,8 +1870,8 @@ namespace ObtaVan
                 if (dayOfWeek == "Monday" || dayOfWeek == "Tuesday" || dayOfWeek == "Wednesday" ||
                     dayOfWeek == "Thursday" || dayOfWeek == "Friday")
                 {
-                    gr = shortTime.CompareTo(event_time);
-                    lt = shortTime.CompareTo(endTime);
+                    gr = dt.CompareTo(schedTime);
+                    lt = dt.CompareTo(endTime);
                     if (gr >= 0 && lt < 0)
                         return true;
                     return false;
@@ -1867,8 +1881,8 @@ namespace ObtaVan
             {
                 if (dayOfWeek == "Sunday" || dayOfWeek == "Saturday")
                 {
-                    gr = shortTime.CompareTo(event_time);
-                    lt = shortTime.CompareTo(endTime);
+                    gr = dt.CompareTo(schedTime);
+                    lt = dt.CompareTo(endTime);
                     if (gr >= 0 && lt < 0)
                         return true;
                     return false;
@@ -1880,8 +1894,8 @@ namespace ObtaVan
             {
                 if (event_date == dayOfWeek)
                 {
-                    gr = shortTime.CompareTo(event_time);
-                    lt = shortTime.CompareTo(endTime);
+                    gr = dt.CompareTo(schedTime);
+                    lt = dt.CompareTo(endTime);
                     if (gr >= 0 && lt < 0)
                         return true;
                     return false;
@@ -1891,8 +1905,8 @@ namespace ObtaVan
             {
                 if (event_date == shortDate)
                 {
-                    gr = shortTime.CompareTo(event_time);
-                    lt = shortTime.CompareTo(endTime);
+                    gr = dt.CompareTo(schedTime);
+                    lt = dt.CompareTo(endTime);
                     if (gr >= 0 && lt < 0)
                         return true;
                     return false;
@@ -1906,18 +1920,16 @@ namespace ObtaVan
             int gr, lt;
             DateTime schedTime = System.DateTime.Parse(event_time);
             TimeSpan initSpan = new System.TimeSpan(0, minThreshold, 0);
-            schedTime = schedTime + initSpan;
-            string endTime = schedTime.ToShortTimeString();
+            DateTime endTime = schedTime + initSpan;
 
             DateTime dt = System.DateTime.Now;
             string shortDate = dt.ToShortDateString();
-            string shortTime = dt.ToShortTimeString();
             string dayOfWeek = dt.DayOfWeek.ToString();
 
             if (event_date == "Daily")
             {
-                gr = shortTime.CompareTo(event_time);
-                lt = shortTime.CompareTo(endTime);
+                gr = dt.CompareTo(schedTime);
+                lt = dt.CompareTo(endTime);
                 if (gr >= 0 && lt < 0)
                     return false;
                 else
@@ -1928,8 +1940,8 @@ namespace ObtaVan
                 if (dayOfWeek == "Monday" || dayOfWeek == "Tuesday" || dayOfWeek == "Wednesday" ||
                     dayOfWeek == "Thursday" || dayOfWeek == "Friday")
                 {
-                    gr = shortTime.CompareTo(event_time);
-                    lt = shortTime.CompareTo(endTime);
+                    gr = dt.CompareTo(schedTime);
+                    lt = dt.CompareTo(endTime);
                     if (gr >= 0 && lt < 0)
                         return false;
                     return true;
@@ -1939,8 +1951,8 @@ namespace ObtaVan
             {
                 if (dayOfWeek == "Sunday" || dayOfWeek == "Saturday")
                 {
-                    gr = shortTime.CompareTo(event_time);
-                    lt = shortTime.CompareTo(endTime);
+                    gr = dt.CompareTo(schedTime);
+                    lt = dt.CompareTo(endTime);
                     if (gr >= 0 && lt < 0)
                         return false;
                     return true;
@@ -1952,8 +1964,8 @@ namespace ObtaVan
             {
                 if (event_date == dayOfWeek)
                 {
-                    gr = shortTime.CompareTo(event_time);
-                    lt = shortTime.CompareTo(endTime);
+                    gr = dt.CompareTo(schedTime);
+                    lt = dt.CompareTo(endTime);
                     if (gr >= 0 && lt < 0)
                         return false;
                     return true;
@@ -1963,8 +1975,8 @@ namespace ObtaVan
             {
                 if (event_date == shortDate)
                 {
-                    gr = shortTime.CompareTo(event_time);
-                    lt = shortTime.CompareTo(endTime);
+                    gr = dt.CompareTo(schedTime);
+                    lt = dt.CompareTo(endTime);
                     if (gr >= 0 && lt < 0)
                         return false;
                     return true;
@@ -2845,6 +2857,9 @@ namespace ObtaVan
             {
                 MessageBox.Show("Error updating the selected display.", "Update Display",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                UpdateBusyFlag = false;
+                panelStatusBusy.Visible = false;
+                panelStatusBusy.Top = psbDefaultTop;
             }
         }
         #endregion

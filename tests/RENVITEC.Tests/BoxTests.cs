@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using ObtaVan;
 using Res = ObtaVan.Properties.Resources;
@@ -49,23 +50,64 @@ namespace RENVITEC.Tests
         }
 
         [Fact]
+        public void FailedIntervalCheckLeavesLaterChecksRunning()
+        {
+            App.Run(() =>
+            {
+                App.NewDatabase(App.Device("A1", "Main"));
+                using (frmMain main = StartChecked())
+                {
+                    // A device added on the Configuration tab is not yet in the Status grid that the interval's check walks
+                    TabControl tabs = App.Get<TabControl>(main, "tabCtrlRENVITEC");
+                    tabs.SelectedTab = App.Get<TabPage>(main, "tabConfiguration");
+                    DataGridView config = App.Get<DataGridView>(main, "dgvConfig");
+                    config.Rows.Add("00-AB", "127.0.0.9", "A2");
+                    config.CurrentCell = config.Rows[1].Cells[0];
+                    App.OnDialog<frmAdd>(f =>
+                    {
+                        App.Get<TextBox>(f, "txtBoxBuilding").Text = "Main";
+                        App.Get<TextBox>(f, "txtBoxModel").Text = "X1";
+                        App.Click(f, "btnOK");
+                    });
+                    App.Click(main, "btnAdd");
+                    App.Set(main, "IntervalCount", App.Get<int>(main, "ChkIntervalNum"));
+                    App.Pump(1500);
+                    tabs.SelectedTab = App.Get<TabPage>(main, "tabStatus");
+                    Assert.Equal(2, App.Get<DataGridView>(main, "dgvDevice").Rows.Count);
+                }
+            });
+        }
+
+        [Fact]
         public void HeaderButtonsFillPowerLampHoursAndFilterLife()
         {
             using (Server boxes = Server.Boxes("--lamp 1234 --filter 567 127.0.0.2 127.0.0.3 --no-display"))
                 App.Run(() =>
                 {
-                    App.NewDatabase(App.Device("A1", "Main", "127.0.0.2", Query), App.Device("A2", "Main", "127.0.0.3", Query), Rule);
+                    App.NewDatabase(App.Device("A1", "Main", "127.0.0.3", Query), App.Device("A2", "North", "127.0.0.2", Query), Rule);
                     using (frmMain main = StartChecked())
                     {
                         DataGridView grid = App.Get<DataGridView>(main, "dgvDevice");
-                        foreach (Button refresh in App.Get<Button[]>(main, "btnRefreshArray"))
+                        Button[] refreshes = App.Get<Button[]>(main, "btnRefreshArray");
+                        foreach (Button refresh in refreshes)
+                            refresh.PerformClick();
+                        Shows(Res.Dash_bg, grid.Rows[0].Cells[3]);
+                        Assert.Equal("----", grid.Rows[0].Cells[4].Value);
+                        Shows(Res.Off, grid.Rows[1].Cells[3]);
+                        Assert.Equal("1234", grid.Rows[1].Cells[4].Value);
+                        Assert.Equal("567", grid.Rows[1].Cells[5].Value);
+                        Assert.Single(boxes.Lines("127.0.0.2: display query LAMP"));
+
+                        // With one building chosen, the buttons fill the rows of its devices
+                        TreeView tree = App.Get<TreeView>(main, "treeViewLocation");
+                        tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "North");
+                        App.Pump(1500);
+                        foreach (Button refresh in refreshes)
                             refresh.PerformClick();
                         Shows(Res.Off_bg, grid.Rows[0].Cells[3]);
                         Assert.Equal("1234", grid.Rows[0].Cells[4].Value);
                         Assert.Equal("567", grid.Rows[0].Cells[5].Value);
-                        Shows(Res.Dash, grid.Rows[1].Cells[3]);
-                        Assert.Equal("----", grid.Rows[1].Cells[4].Value);
-                        Assert.Single(boxes.Lines("127.0.0.2: display query LAMP"));
+                        Assert.Empty(App.Messages);
                     }
                 });
         }
@@ -90,6 +132,29 @@ namespace RENVITEC.Tests
                         Assert.Equal("----", grid.Rows[0].Cells[4].Value);
                     }
                 });
+        }
+
+        [Fact]
+        public void FailedUpdateDisplayHidesItsPanel()
+        {
+            App.Run(() =>
+            {
+                App.NewDatabase(App.Device("A1", "Main"), App.Device("A2", "Main"));
+                using (frmMain main = StartChecked())
+                {
+                    // After deleting all devices the Status grid still shows them; the second row has no device
+                    TreeView tree = App.Get<TreeView>(main, "treeViewLocation");
+                    tree.SelectedNode = tree.Nodes[0];
+                    App.Click(main, "deleteToolStripMenuItem");
+                    App.Get<TabControl>(main, "tabCtrlRENVITEC").SelectedTab = App.Get<TabPage>(main, "tabStatus");
+                    DataGridView grid = App.Get<DataGridView>(main, "dgvDevice");
+                    grid.CurrentCell = grid.Rows[1].Cells[0];
+                    App.Click(main, "UpdateDisplayToolStripMenuItem");
+                    Assert.Contains("Error updating the selected display.", App.Messages);
+                    Assert.False(App.Get<Panel>(main, "panelStatusBusy").Visible);
+                    Assert.False(App.Get<bool>(main, "UpdateBusyFlag"));
+                }
+            });
         }
 
         [Fact]

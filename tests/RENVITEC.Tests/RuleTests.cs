@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Reflection;
+using System.Threading;
 using ObtaVan;
 using Xunit;
 
@@ -30,12 +32,19 @@ namespace RENVITEC.Tests
                 {
                     MethodInfo due = typeof(frmMain).GetMethod("CheckEventTime", BindingFlags.Instance | BindingFlags.NonPublic);
                     Func<string, string, bool> Due = (day, at) => (bool)due.Invoke(main, new object[] { day, at });
+                    MethodInfo clear = typeof(frmMain).GetMethod("ClearEventTask", BindingFlags.Instance | BindingFlags.NonPublic);
                     Assert.True(Due(now.ToShortDateString(), time));
                     Assert.True(Due(now.DayOfWeek.ToString(), time));
                     Assert.False(Due(now.AddDays(1).DayOfWeek.ToString(), time));
                     Assert.Equal(weekend, Due("Weekend", time));
                     Assert.Equal(!weekend, Due("Weekday", time));
                     Assert.False(Due("Daily", now.AddMinutes(-6).ToShortTimeString()));
+
+                    // Times compare as times, not as text: with a day-long threshold a midnight event is due all day
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                    App.Set(main, "minThreshold", 1440);
+                    Assert.True(Due("Daily", "12:00 AM"));
+                    Assert.False((bool)clear.Invoke(main, new object[] { "Daily", "12:00 AM" }));
                 }
             });
         }
