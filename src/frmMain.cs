@@ -23,7 +23,7 @@ namespace ObtaVan
         private const int telnetPort = 23;
         private const int SmtpPort = 25;
         private Socket udpSocket;
-        private byte[] data = new byte[1024];
+        private byte[] data = new byte[size];
         private static IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
         private static EndPoint Remote = sender;
         private static int size = 1024;
@@ -79,7 +79,7 @@ namespace ObtaVan
         #endregion
 
         #region Instantiating Classes
-        SettingsDataAccess Main = new SettingsDataAccess();
+        SettingsDataAccess renvitecMain = new SettingsDataAccess();
         renvitec31Mod RENVITEC31Main = new renvitec31Mod();
         #endregion
 
@@ -119,7 +119,7 @@ namespace ObtaVan
             {
                 DataSet myDataSet;
                 string strCmd = "Select * from CheckInterval";
-                myDataSet = Main.Select(strCmd, "CheckInterval");
+                myDataSet = renvitecMain.Select(strCmd, "CheckInterval");
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                 {
                     ChkIntervalNum = Convert.ToInt16(myRow["Interval_Value"].ToString());
@@ -144,7 +144,7 @@ namespace ObtaVan
             {
                 DataSet myDataSet;
                 string strCmd = "Select * from EmailSettings";
-                myDataSet = Main.Select(strCmd, "EmailSettings");
+                myDataSet = renvitecMain.Select(strCmd, "EmailSettings");
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                 {
                     NotifyList[0] = Convert.ToBoolean(myRow["Offline"]);
@@ -246,7 +246,7 @@ namespace ObtaVan
                 TreeNode rootNode = new TreeNode("All Buildings");
 
                 string strCmd = "Select * from DeviceLocation Order By Room_Num";
-                myDataSet = Main.Select(strCmd, "DeviceLocation");
+                myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                 {
@@ -325,7 +325,7 @@ namespace ObtaVan
                 dgvConfig.Rows.Clear();
 
                 string strCmd = "Select * from DeviceLocation Order By Room_Num";
-                myDataSet = Main.Select(strCmd, "DeviceLocation");
+                myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                 {
@@ -367,7 +367,7 @@ namespace ObtaVan
                 TreeNode rootNode = new TreeNode("All Buildings");
 
                 string strCmd = "Select * from DeviceLocation Order By Room_Num";
-                myDataSet = Main.Select(strCmd, "DeviceLocation");
+                myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                 {
@@ -586,11 +586,11 @@ namespace ObtaVan
 
                 string nodeParent;
                 string oldBuilding = currentBuildingNode;
-                cboLocation.Text = treeViewLocation.SelectedNode.Text.ToString();
-                currentBuildingNode = treeViewLocation.SelectedNode.Text.ToString();
+                cboLocation.Text = treeViewLocation.SelectedNode.Text;
+                currentBuildingNode = treeViewLocation.SelectedNode.Text;
                 if (currentBuildingNode != "All Buildings")
                 {
-                    nodeParent = treeViewLocation.SelectedNode.Parent.Text.ToString();
+                    nodeParent = treeViewLocation.SelectedNode.Parent.Text;
                     if (nodeParent != "All Buildings")
                         currentBuildingNode = nodeParent;
                 }
@@ -755,7 +755,7 @@ namespace ObtaVan
                     else
                         strCmd = "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) + 
                         "' Order By Room_Num";
-                    myDataSet = Main.Select(strCmd, "DeviceLocation");
+                    myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                     foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                     {
@@ -814,7 +814,7 @@ namespace ObtaVan
                         else
                             strCmd = "Select IP_Address, Room_Num from DeviceLocation Where Building = '" + 
                             SqlText(currentBuildingNode) + "' Order By Room_Num";
-                        myDataSet = Main.Select(strCmd, "DeviceLocation");
+                        myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                         foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                         {
@@ -946,7 +946,7 @@ namespace ObtaVan
                     dgvDevice.FirstDisplayedScrollingRowIndex = j;
                     ConnectEmailMsg = new string[totalRowDevice];
                     strCmd = "Select ID, IP_Address, Building, Room_Num from DeviceLocation Order By Room_Num";
-                    myDataSet = Main.Select(strCmd, "DeviceLocation");
+                    myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                     foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                     {
@@ -1094,7 +1094,7 @@ namespace ObtaVan
                 {
                     DataSet myDataSet;
                     string strCmd = "Select * from DeviceLocation Where ID = " + DeviceID[currentRowDevice];
-                    myDataSet = Main.Select(strCmd, "DeviceLocation");
+                    myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
                     foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                     {
                         mnuContextMAC.Text = "MAC Address: " + myRow["Mac_Address"].ToString();
@@ -1133,7 +1133,7 @@ namespace ObtaVan
                 {
                     strCmd = "Select * from DeviceLocation Where Mac_Address = '" + 
                     SqlText(dgvConfig.Rows[currentRowConfig].Cells[0].Value.ToString()) + "'";
-                    myDataSet = Main.Select(strCmd, "DeviceLocation");
+                    myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
                     foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                     {
                         mnuContextMAC.Text = "MAC Address: " + myRow["Mac_Address"].ToString();
@@ -1169,7 +1169,7 @@ namespace ObtaVan
                 {
                     strCmd = "Select * from DeviceLocation Where Mac_Address = '" +
                     SqlText(dgvConfig.Rows[currentRowConfig].Cells[0].Value.ToString()) + "'";
-                    myDataSet = Main.Select(strCmd, "DeviceLocation");
+                    myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
                     foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                     {
                         configID = Convert.ToInt16(myRow["ID"].ToString());
@@ -1363,7 +1363,7 @@ namespace ObtaVan
                 else
                     strCmd = "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) +
                     "' Order By Room_Num";
-                myDataSet = Main.Select(strCmd, "DeviceLocation");
+                myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                 j = 0; i = 0;
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
@@ -1456,7 +1456,7 @@ namespace ObtaVan
                 else
                     strCmd = "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) +
                     "' Order By Room_Num";
-                myDataSet = Main.Select(strCmd, "DeviceLocation");
+                myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                 j = 0;
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
@@ -1544,7 +1544,7 @@ namespace ObtaVan
                 else
                     strCmd = "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) +
                     "' Order By Room_Num";
-                myDataSet = Main.Select(strCmd, "DeviceLocation");
+                myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                 j = 0;
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
@@ -1760,12 +1760,12 @@ namespace ObtaVan
                 int IDEmail;
 
                 string strCmd = "Select Count(*) from ScheduledEvents";
-                IDEmail = Main.RecordCount(strCmd);
+                IDEmail = renvitecMain.RecordCount(strCmd);
                 EventEmailMsg = new string[IDEmail];
                 IDEmail = 0;
 
                 strCmd = "Select * from ScheduledEvents";
-                myDataSet = Main.Select(strCmd, "ScheduledEvents");
+                myDataSet = renvitecMain.Select(strCmd, "ScheduledEvents");
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                 {
                     if (CancelFlag)
@@ -1810,7 +1810,7 @@ namespace ObtaVan
                             " And Event_Date = '" + SqlText(myRow["Event_Date"].ToString()) +
                             "' And Event_Time = '" + SqlText(myRow["Event_Time"].ToString()) +
                             "' And Function = '" + SqlText(myRow["Function"].ToString()) + "'";
-                            Main.Update(strCmd);
+                            renvitecMain.Update(strCmd);
                         }
                     }
                     else
@@ -1824,7 +1824,7 @@ namespace ObtaVan
                             " And Event_Date = '" + SqlText(myRow["Event_Date"].ToString()) +
                             "' And Event_Time = '" + SqlText(myRow["Event_Time"].ToString()) +
                             "' And Function = '" + SqlText(myRow["Function"].ToString()) + "'";
-                            Main.Update(strCmd);
+                            renvitecMain.Update(strCmd);
                         }
                     }
                     IDEmail += 1;
@@ -2000,7 +2000,7 @@ namespace ObtaVan
 
                 string strCmd = "Select IP_Address, Building, Room_Num from DeviceLocation Where ID = " +
                     deviceID;
-                myDataSet = Main.Select(strCmd, "DeviceLocation");
+                myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                 {
                     SendCmdIP = myRow["IP_Address"].ToString();
@@ -2225,7 +2225,7 @@ namespace ObtaVan
             {
                 DataSet myDataSet;
                 string strCmd = "Select * from EmailSettings";
-                myDataSet = Main.Select(strCmd, "EmailSettings");
+                myDataSet = renvitecMain.Select(strCmd, "EmailSettings");
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                 {
                     try
@@ -2263,7 +2263,7 @@ namespace ObtaVan
                         if (myRow["Smtp_Port"].ToString() == "")
                             client.Port = SmtpPort;
                         else
-                            client.Port = (int)Convert.ToInt16(myRow["Smtp_Port"].ToString());
+                            client.Port = Convert.ToInt16(myRow["Smtp_Port"].ToString());
 
                         if (Convert.ToBoolean(myRow["Authentic_Server"]))
                             client.Credentials = new System.Net.NetworkCredential(myRow["Account_Server"].ToString(),
@@ -2337,7 +2337,7 @@ namespace ObtaVan
                             strCmd = "Delete * from DeviceLocation";
                         else
                             strCmd = "Delete * from DeviceLocation Where Building = '" + SqlText(nodeTitle) + "'";
-                        Main.Delete(strCmd);
+                        renvitecMain.Delete(strCmd);
                     }
                     catch (Exception Ex)
                     {
@@ -2353,7 +2353,7 @@ namespace ObtaVan
                     try
                     {
                         strCmd = "Delete * from DeviceLocation Where Room_Num = '" + SqlText(nodeTitle) + "'";
-                        Main.Delete(strCmd);
+                        renvitecMain.Delete(strCmd);
                     }
                     catch (Exception Ex)
                     {
@@ -2541,7 +2541,7 @@ namespace ObtaVan
 
                 UpdateBusyFlag = true;
                 strCmd = "Select * from DeviceLocation Where ID = " + DeviceID[currentRowDevice];
-                myDataSet = Main.Select(strCmd, "DeviceLocation");
+                myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                 {
                     if (CancelFlag)
@@ -2948,7 +2948,7 @@ namespace ObtaVan
                 foundmodel = false;
                 mydspStr = "";
                 strCmd = "Select * from FormatDspString Where Model = '" + SqlText(selectedModel) + "'";
-                myDataSet = Main.Select(strCmd, "FormatDspString");
+                myDataSet = renvitecMain.Select(strCmd, "FormatDspString");
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                 {
                     foundmodel = true;
@@ -2982,7 +2982,7 @@ namespace ObtaVan
                 foundmodel = false;
                 mydspStr = "";
                 strCmd = "Select * from FormatDspString Where Model = '" + SqlText(selectedModel) + "'";
-                myDataSet = Main.Select(strCmd, "FormatDspString");
+                myDataSet = renvitecMain.Select(strCmd, "FormatDspString");
                 foreach (DataRow myRow in myDataSet.Tables[0].Rows)
                 {
                     foundmodel = true;

@@ -35,7 +35,7 @@ namespace ObtaVan
 
         public string TcpSendReceive_RENVITEC31(string ip_address, int ip_Port, string message, TransmissionType Mode, bool rx_flag)
         {
-            int send_length = 0;
+            int receive_length = 0;
             int msg_cnt = 0;
 
             string str;
@@ -76,11 +76,11 @@ namespace ObtaVan
 
                 try
                 {
-                     send_length = sender.Receive(received);
+                     receive_length = sender.Receive(received);
                 }
                 catch (SocketException)
                 {
-                     send_length = 0;
+                     receive_length = 0;
                      strReceived = "";
                 }
 
@@ -105,19 +105,19 @@ namespace ObtaVan
                         if (rx_flag == true && msg_cnt == bytesToSend.Length)
                         {
                             Thread.Sleep(80);
-                            send_length = sender.Receive(received);
+                            receive_length = sender.Receive(received);
 
                             if (Mode == TransmissionType.Text)
                             {
-                                strReceived = AE.GetString(received, 0, send_length);
+                                strReceived = AE.GetString(received, 0, receive_length);
                             }
                             else
                             {
-                                for (int i = 0; i < send_length; i++)
+                                for (int i = 0; i < receive_length; i++)
                                     strReceived += String.Format("{0:X2}", received[i]);
                             }
 
-                            if (send_length > 0)
+                            if (receive_length > 0)
                             {
                                 sender.Shutdown(SocketShutdown.Both);
                                 sender.Close();
@@ -159,7 +159,7 @@ namespace ObtaVan
 
         public string TcpSendReceive(string ip_address, int ip_Port, string message, TransmissionType Mode,bool rx_flag)
         {
-            int send_length = 0;
+            int receive_length = 0;
             int fail_cnt = 0;
 
             string str;
@@ -188,11 +188,11 @@ namespace ObtaVan
 
                 try
                 {
-                    send_length = sender.Receive(received);
+                    receive_length = sender.Receive(received);
                 }
                 catch (SocketException)
                 {
-                    send_length = 0;
+                    receive_length = 0;
                     strReceived = "";
                 }
 
@@ -212,19 +212,19 @@ namespace ObtaVan
                     {
 
                         Thread.Sleep(300);
-                        send_length = sender.Receive(received);
+                        receive_length = sender.Receive(received);
 
                         if (Mode == TransmissionType.Text)
                         {
-                            strReceived = AE.GetString(received, 0, send_length);
+                            strReceived = AE.GetString(received, 0, receive_length);
                         }
                         else
                         {
-                            for (int i = 0; i < send_length; i++)
+                            for (int i = 0; i < receive_length; i++)
                                 strReceived += String.Format("{0:X2}", received[i]);
                         }
 
-                        if (send_length > 0)
+                        if (receive_length > 0)
                         {
                             sender.Shutdown(SocketShutdown.Both);
                             sender.Close();
@@ -267,7 +267,7 @@ namespace ObtaVan
 
         public string TelnetSendReceive(string ip_address, int telnet_Port, string[]message, TransmissionType Mode, bool rx_flag)
         {
-            int send_length = 0;
+            int receive_length = 0;
             string str;
             string strReceived = "";
             int Rx_byteCount = 64;
@@ -329,17 +329,17 @@ namespace ObtaVan
                         }
 
                         Thread.Sleep(50);
-                        send_length = sender.Receive(received);
+                        receive_length = sender.Receive(received);
 
 
                         if (Mode == TransmissionType.Text)
                         {
-                            strReceived = AE.GetString(received, 0, send_length);
+                            strReceived = AE.GetString(received, 0, receive_length);
                         }
                         else
                         {
                             strReceived = "";
-                            for (int i = 0; i < send_length; i++)
+                            for (int i = 0; i < receive_length; i++)
                                 strReceived += String.Format("{0:X2}", received[i]);
                         }
                     }
@@ -489,7 +489,7 @@ namespace ObtaVan
                     for (int i = 0; i < msg.Length; i += 2)
                         //convert each set of 2 characters to a byte
                         //and add to the array
-                        comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+                        comBuffer[i / 2] = Convert.ToByte(msg.Substring(i, 2), 16);
                     //return the array
                     return comBuffer;
 
