@@ -1693,8 +1693,7 @@ namespace ObtaVan
                     frm.ScheduleID = 0;
                     frm.ScheduleConnected = 0;
                 }
-                DialogResult res = frm.ShowDialog();
-                switch (res)
+                switch (frm.ShowDialog())
                 {
                     case DialogResult.OK:
                         break;
@@ -2295,8 +2294,7 @@ namespace ObtaVan
         {
             using (frmAbout frm = new frmAbout())
             {
-                DialogResult res = frm.ShowDialog();
-                switch (res)
+                switch (frm.ShowDialog())
                 {
                     case DialogResult.OK:
                         break;
@@ -2921,10 +2919,9 @@ namespace ObtaVan
         #region Open Formatted Display String Form
         private void FormatToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            using (frmParse frmSend = new frmParse())
+            using (frmParse frm = new frmParse())
             {
-                DialogResult res = frmSend.ShowDialog();
-                switch (res)
+                switch (frm.ShowDialog())
                 {
                     case DialogResult.OK:                        
                         break;

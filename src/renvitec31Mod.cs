@@ -94,8 +94,7 @@ namespace ObtaVan
                         }
                         else
                         {
-                            byte[] temp = HexToByte(String.Format("{0:X2}", data));
-                            sender.Send(temp);
+                            sender.Send(HexToByte(String.Format("{0:X2}", data)));
                         }
 
                         msg_cnt += 1;
@@ -204,8 +203,7 @@ namespace ObtaVan
                     }
                     else
                     {
-                        byte[] temp = HexToByte(message);
-                        sender.Send(temp);
+                        sender.Send(HexToByte(message));
                     }
 
                     if (rx_flag == true)
@@ -306,8 +304,7 @@ namespace ObtaVan
                         }
                         else
                         {
-                            byte[] temp = HexToByte(data);
-                            sender.Send(temp);
+                            sender.Send(HexToByte(data));
                         }
 
                         if (data == end_rs232a || data == end_rs232b ||

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace RENVITEC.Tests
 {
-    // The jobs that talk to a box, against the box stand-in
+    // What talks to a box, against the box stand-in
     public class BoxTests
     {
         // Lamp hours and filter life are asked for with "LAMP<CR>" and "FILTER<CR>"; X1 answers "LAMP=1234" CR

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace RENVITEC.Tests
 {
-    // The rules that the status and schedule jobs rest on
+    // The rules that the status check and the scheduled events rest on
     public class RuleTests
     {
         [Theory]
