@@ -112,6 +112,16 @@ namespace ObtaVan
         }
         #endregion
 
+        #region Query the devices of the building chosen in the tree
+        private string BuildingDevicesQuery()
+        {
+            if (currentBuildingNode == "All Buildings")
+                return "Select * from DeviceLocation Order By Room_Num";
+            return "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) +
+                "' Order By Room_Num";
+        }
+        #endregion
+
         #region Get Threshold Interval
         private void GetCheckInterval()
         {   
@@ -750,11 +760,7 @@ namespace ObtaVan
                     dgvDevice.Rows.Clear();
                     cboLocation.Items.Clear();
                     treeViewLocation.UseWaitCursor = true;
-                    if (currentBuildingNode == "All Buildings")
-                        strCmd = "Select * from DeviceLocation Order By Room_Num";
-                    else
-                        strCmd = "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) + 
-                        "' Order By Room_Num";
+                    strCmd = BuildingDevicesQuery();
                     myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                     foreach (DataRow myRow in myDataSet.Tables[0].Rows)
@@ -1357,12 +1363,7 @@ namespace ObtaVan
                 int i, j;
                 int k = 0;
                 dgvDevice.FirstDisplayedScrollingRowIndex = k;
-                string strCmd;
-                if (currentBuildingNode == "All Buildings")
-                    strCmd = "Select * from DeviceLocation Order By Room_Num";
-                else
-                    strCmd = "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) +
-                    "' Order By Room_Num";
+                string strCmd = BuildingDevicesQuery();
                 myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                 j = 0; i = 0;
@@ -1451,11 +1452,7 @@ namespace ObtaVan
                 DataSet myDataSet;
                 int i = 0;
                 dgvDevice.FirstDisplayedScrollingRowIndex = i;
-                if (currentBuildingNode == "All Buildings")
-                    strCmd = "Select * from DeviceLocation Order By Room_Num";
-                else
-                    strCmd = "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) +
-                    "' Order By Room_Num";
+                strCmd = BuildingDevicesQuery();
                 myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                 j = 0;
@@ -1539,11 +1536,7 @@ namespace ObtaVan
                 DataSet myDataSet;
                 int i = 0;
                 dgvDevice.FirstDisplayedScrollingRowIndex = i;
-                if (currentBuildingNode == "All Buildings")
-                    strCmd = "Select * from DeviceLocation Order By Room_Num";
-                else
-                    strCmd = "Select * from DeviceLocation Where Building = '" + SqlText(currentBuildingNode) +
-                    "' Order By Room_Num";
+                strCmd = BuildingDevicesQuery();
                 myDataSet = renvitecMain.Select(strCmd, "DeviceLocation");
 
                 j = 0;
