@@ -143,6 +143,7 @@ namespace ObtaVan
                 //CREATE OleDbCommand object for our SQL statement
                 OleDbCommand cmd = new OleDbCommand(StrSQL, Conn);
                 NumOfRec = (int)cmd.ExecuteScalar();
+                Global.DbFileErrorFlag = false;
                 return NumOfRec;
             }
             //Trap Error

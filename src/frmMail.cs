@@ -127,6 +127,7 @@ namespace ObtaVan
             //Trap errors
             catch (Exception)
             {
+                initFlag = false;
                 if (!Global.DbFileErrorFlag) //display only one error message
                     MessageBox.Show("Error reading mail settings", "DataBase File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -142,27 +143,28 @@ namespace ObtaVan
                 string szIPAddress = Dns.GetHostEntry(szHostName).AddressList[0].ToString();
             
                 //Build SMTP message
-                MailMessage SMTPMessage = new MailMessage();
-                SmtpClient SMTPClient = new SmtpClient(txtBoxSMTP.Text);
+                using (MailMessage SMTPMessage = new MailMessage())
+                using (SmtpClient SMTPClient = new SmtpClient(txtBoxSMTP.Text))
+                {
+                    SMTPMessage.From = new MailAddress(txtBoxFrom.Text);
+                    SMTPMessage.To.Add(txtBoxTo.Text);
+                    SMTPMessage.Subject = "RENVITEC-31-IP Manager - Test Email Notification";
 
-                SMTPMessage.From = new MailAddress(txtBoxFrom.Text);
-                SMTPMessage.To.Add(txtBoxTo.Text);
-                SMTPMessage.Subject = "RENVITEC-31-IP Manager - Test Email Notification";
+                    SMTPMessage.Body = "This is a test E-mail sent out by RENVITEC-31-IP Manager from the following computer:\n";
+                    SMTPMessage.Body += "Computer Name: " + szHostName + "\n";
+                    SMTPMessage.Body += "Computer IP Address: " + szIPAddress + "\n\n";
+                    SMTPMessage.Body += "This E-mail also confirms the proper settings on the above computer.";
 
-                SMTPMessage.Body = "This is a test E-mail sent out by RENVITEC-31-IP Manager from the following computer:\n";
-                SMTPMessage.Body += "Computer Name: " + szHostName + "\n";
-                SMTPMessage.Body += "Computer IP Address: " + szIPAddress + "\n\n";
-                SMTPMessage.Body += "This E-mail also confirms the proper settings on the above computer.";
+                    if (txtBoxPort.Text == "")
+                        SMTPClient.Port = Smtp_Port;
+                    else
+                        SMTPClient.Port = Convert.ToInt16(txtBoxPort.Text);
 
-                if (txtBoxPort.Text == "")
-                    SMTPClient.Port = Smtp_Port;
-                else
-                    SMTPClient.Port = Convert.ToInt16(txtBoxPort.Text);
+                    if (chkBoxAuthentication.Checked)
+                        SMTPClient.Credentials = new NetworkCredential(txtBoxAccountName.Text, txtBoxPassword.Text);
 
-                if (chkBoxAuthentication.Checked)
-                    SMTPClient.Credentials = new NetworkCredential(txtBoxAccountName.Text, txtBoxPassword.Text);
-
-                SMTPClient.Send(SMTPMessage);
+                    SMTPClient.Send(SMTPMessage);
+                }
 
                 retVal = true;
             }

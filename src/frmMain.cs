@@ -2035,8 +2035,12 @@ namespace ObtaVan
                                             return 0;
                                     }
                                     else
+                                    {
+                                        txOK = RENVITEC31Main.Switch_RS232A_RS232B(SendCmdIP);
                                         return 0;
+                                    }
                                 }
+                                txOK = RENVITEC31Main.Switch_RS232A_RS232B(SendCmdIP);
                                 return 0;
                             }
                             else
@@ -2073,7 +2077,10 @@ namespace ObtaVan
                                                 return 0;
                                         }
                                         else
+                                        {
+                                            txOK = RENVITEC31Main.Switch_RS232A_RS232B(SendCmdIP);
                                             return 0;
+                                        }
                                     }
                                     else if (currentCmd == "Power On" || currentCmd == "Power Off")
                                     {
@@ -2102,7 +2109,10 @@ namespace ObtaVan
                                                 return 0;
                                         }
                                         else
+                                        {
+                                            txOK = RENVITEC31Main.Switch_RS232A_RS232B(SendCmdIP);
                                             return 0;
+                                        }
                                     }
                                     else if (currentCmd == "Source1 On" || currentCmd == "Source1 Off")
                                     {
@@ -2131,7 +2141,10 @@ namespace ObtaVan
                                                 return 0;
                                         }
                                         else
+                                        {
+                                            txOK = RENVITEC31Main.Switch_RS232A_RS232B(SendCmdIP);
                                             return 0;
+                                        }
                                     }
                                     else if (currentCmd == "Source2 On" || currentCmd == "Source2 Off")
                                     {
@@ -2160,7 +2173,10 @@ namespace ObtaVan
                                                 return 0;
                                         }
                                         else
+                                        {
+                                            txOK = RENVITEC31Main.Switch_RS232A_RS232B(SendCmdIP);
                                             return 0;
+                                        }
                                     }
                                     else if (currentCmd == "Source3 On" || currentCmd == "Source3 Off")
                                     {
@@ -2189,9 +2205,13 @@ namespace ObtaVan
                                                 return 0;
                                         }
                                         else
+                                        {
+                                            txOK = RENVITEC31Main.Switch_RS232A_RS232B(SendCmdIP);
                                             return 0;
+                                        }
                                     }
                                 }
+                                txOK = RENVITEC31Main.Switch_RS232A_RS232B(SendCmdIP);
                             }
                         }
                         else
@@ -2222,46 +2242,47 @@ namespace ObtaVan
                 {
                     try
                     {
-                        MailMessage message = new MailMessage();
-                        SmtpClient client = new SmtpClient(myRow["Smtp_Server"].ToString());
-
-                        message.From = new MailAddress(myRow["From_Address"].ToString());
-                        message.To.Add(myRow["To_Address"].ToString());
-                        if (this.ScheduleFlag)
+                        using (MailMessage message = new MailMessage())
+                        using (SmtpClient client = new SmtpClient(myRow["Smtp_Server"].ToString()))
                         {
-                            message.Subject = "RENVITEC-31-IP Manager Notification - Scheduled Events";
-                            message.Body = "RENVITEC-31-IP Manager has executed the following scheduled tasks:\n\n";
-                            for (int i = 0; i < EventEmailMsg.Length; i++)
+                            message.From = new MailAddress(myRow["From_Address"].ToString());
+                            message.To.Add(myRow["To_Address"].ToString());
+                            if (this.ScheduleFlag)
                             {
-                                if (EventEmailMsg[i] != null)
-                                    message.Body = message.Body + EventEmailMsg[i] + "\n";
+                                message.Subject = "RENVITEC-31-IP Manager Notification - Scheduled Events";
+                                message.Body = "RENVITEC-31-IP Manager has executed the following scheduled tasks:\n\n";
+                                for (int i = 0; i < EventEmailMsg.Length; i++)
+                                {
+                                    if (EventEmailMsg[i] != null)
+                                        message.Body = message.Body + EventEmailMsg[i] + "\n";
+                                }
                             }
-                        }
-                        else
-                        {
-                            message.Subject = "RENVITEC-31-IP Manager Notification - Connection Status";
-                            message.Body = "RENVITEC-31-IP Manager has detected the following:\n\n";
-                            for (int i = 0; i < ConnectEmailMsg.Length; i++)
+                            else
                             {
-                                if (ConnectEmailMsg[i] != null)
-                                    message.Body = message.Body + ConnectEmailMsg[i] + "\n";
+                                message.Subject = "RENVITEC-31-IP Manager Notification - Connection Status";
+                                message.Body = "RENVITEC-31-IP Manager has detected the following:\n\n";
+                                for (int i = 0; i < ConnectEmailMsg.Length; i++)
+                                {
+                                    if (ConnectEmailMsg[i] != null)
+                                        message.Body = message.Body + ConnectEmailMsg[i] + "\n";
+                                }
                             }
+                            message.Body += "\n\n\n";
+                            message.Body += "(Note: You are receiving this notification because you have been listed in " + 
+                                "RENVITEC-31-IP Manager's email notification settings as the person to contact when " +
+                                "one of these events occurs.)";
+
+                            if (myRow["Smtp_Port"].ToString() == "")
+                                client.Port = SmtpPort;
+                            else
+                                client.Port = Convert.ToInt16(myRow["Smtp_Port"].ToString());
+
+                            if (Convert.ToBoolean(myRow["Authentic_Server"]))
+                                client.Credentials = new System.Net.NetworkCredential(myRow["Account_Server"].ToString(),
+                                    myRow["Password_Server"].ToString());
+
+                            client.Send(message);
                         }
-                        message.Body += "\n\n\n";
-                        message.Body += "(Note: You are receiving this notification because you have been listed in " + 
-                            "RENVITEC-31-IP Manager's email notification settings as the person to contact when " +
-                            "one of these events occurs.)";
-
-                        if (myRow["Smtp_Port"].ToString() == "")
-                            client.Port = SmtpPort;
-                        else
-                            client.Port = Convert.ToInt16(myRow["Smtp_Port"].ToString());
-
-                        if (Convert.ToBoolean(myRow["Authentic_Server"]))
-                            client.Credentials = new System.Net.NetworkCredential(myRow["Account_Server"].ToString(),
-                                myRow["Password_Server"].ToString());
-
-                        client.Send(message);
                     }
                     catch (Exception Ex)
                     {
@@ -2699,6 +2720,13 @@ namespace ObtaVan
                                 if (myRow["Filter_Life"].ToString() != "")
                                 {
                                     result = "";
+                                    // Without a lamp hours query the display's port is not set yet
+                                    if (myRow["Lamp_Hours"].ToString() == "")
+                                    {
+                                        txOK = RENVITEC31Main.DeviceSerialSetting(myRow["IP_Address"].ToString(),
+                                                myRow["Baud_Rate"].ToString(), myRow["Parity"].ToString());
+                                        txOK = RENVITEC31Main.Switch_RS232A_IP(myRow["IP_Address"].ToString());
+                                    }
                                     if (myRow["Mode"].ToString() == "Text")
                                     {
                                         int idx = myRow["Filter_Life"].ToString().IndexOf("<CR>");

@@ -66,6 +66,7 @@ namespace ObtaVan
             }
             catch (SocketException)
             {
+                sender.Close();
                 MessageBox.Show("Unable to connect to IP device.", "IP Device Connection", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 str = "0";
                 return str;
@@ -177,6 +178,7 @@ namespace ObtaVan
             }
             catch (SocketException)
             {
+                sender.Close();
                 MessageBox.Show("Unable to connect to IP device.", "IP Device Connection", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 str = "0";      //connection fail
                 return str;
@@ -286,6 +288,7 @@ namespace ObtaVan
             }
             catch (SocketException)
             {
+                sender.Close();
                 MessageBox.Show("Unable to connect to IP device.", "IP Device Connection", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 str = "0";
                 return str;
@@ -494,7 +497,7 @@ namespace ObtaVan
                 catch (Exception)
                 {
                     MessageBox.Show("Error converting data.", "Conversion Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return null;
+                    return new byte[0];
                 }
 
 

@@ -118,7 +118,10 @@ namespace RENVITEC.Tests
             using (Server boxes = Server.Boxes("--lamp 88 --filter 99 127.0.0.2"))
                 App.Run(() =>
                 {
-                    App.NewDatabase(App.Device("A1", "Main", "127.0.0.9"), App.Device("A2", "Main", "127.0.0.2", Query), Rule);
+                    // A3 has no lamp hours query; A4's lamp hours query is not hex in Hex mode
+                    App.NewDatabase(App.Device("A1", "Main", "127.0.0.9"), App.Device("A2", "Main", "127.0.0.2", Query), Rule,
+                        App.Device("A3", "Main", "127.0.0.2", Query), "Update DeviceLocation Set Lamp_Hours = '' Where Room_Num = 'A3'",
+                        App.Device("A4", "Main", "127.0.0.2", Query), "Update DeviceLocation Set Mode = 'Hex', Filter_Life = '' Where Room_Num = 'A4'");
                     using (frmMain main = StartChecked())
                     {
                         DataGridView grid = App.Get<DataGridView>(main, "dgvDevice");
@@ -130,6 +133,15 @@ namespace RENVITEC.Tests
                         Assert.Equal("88", grid.Rows[1].Cells[4].Value);
                         Assert.Equal("99", grid.Rows[1].Cells[5].Value);
                         Assert.Equal("----", grid.Rows[0].Cells[4].Value);
+
+                        grid.CurrentCell = grid.Rows[2].Cells[0];
+                        App.Click(main, "UpdateDisplayToolStripMenuItem");
+                        Assert.Equal("99", grid.Rows[2].Cells[5].Value);
+
+                        grid.CurrentCell = grid.Rows[3].Cells[0];
+                        App.Click(main, "UpdateDisplayToolStripMenuItem");
+                        Assert.Contains("Error converting data.", App.Messages);
+                        Assert.DoesNotContain("Error updating the selected display.", App.Messages);
                     }
                 });
         }
@@ -214,16 +226,19 @@ namespace RENVITEC.Tests
                     string now = DateTime.Now.ToShortTimeString(), past = DateTime.Now.AddMinutes(-10).ToShortTimeString();
                     App.NewDatabase(App.Device("A1", "Main", "127.0.0.2"),
                         "Insert into ScheduledEvents Values (1, 'Daily', '" + now + "', 'Power On', False)",
-                        "Insert into ScheduledEvents Values (1, 'Daily', '" + past + "', 'Relay On', True)");
+                        "Insert into ScheduledEvents Values (1, 'Daily', '" + past + "', 'Relay On', True)",
+                        "Insert into ScheduledEvents Values (1, 'Daily', '" + now + "', 'Relay Off', False)");
                     using (frmMain main = StartChecked())
                     {
                         App.Set(main, "EmailCount", 29);
                         App.Pump(1500);
                         var events = App.Query("Select * from ScheduledEvents Order By Function");
                         Assert.Equal(new object[] { "Power On", true, "Relay On", false },
-                            new[] { events[0]["Function"], events[0]["Task_Complete"], events[1]["Function"], events[1]["Task_Complete"] });
+                            new[] { events[0]["Function"], events[0]["Task_Complete"], events[2]["Function"], events[2]["Task_Complete"] });
                         Assert.Single(boxes.Lines("power on"));
                         Assert.Empty(boxes.Lines("relay"));
+                        // The relay was already off: the box is switched back all the same (PS10 alone; PS10 and PS11 go with PS01)
+                        Assert.Equal(2, boxes.Lines("telnet PS10").Count - boxes.Lines("telnet PS11").Count);
                     }
                 });
         }
